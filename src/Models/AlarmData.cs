@@ -7,11 +7,7 @@ namespace CyleRa.Models
     /// </summary>
     public class AlarmData
     {
-        public string AlarmGuid { get; set; }
-        public string AlarmCode { get; set; }
-        public string AlarmType { get; set; }
-        public string AlarmContent { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
+        public string AlarmGuid, AlarmCode, AlarmType, AlarmContent;
+        public DateTime StartTime, EndTime;
     }
 }

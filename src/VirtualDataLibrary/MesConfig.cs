@@ -5,12 +5,6 @@ namespace CyleRa.VirtualDataLibrary
     /// </summary>
     public class MesConfig
     {
-        public string siteCode { get; set; }
-        public string lineCode { get; set; }
-        public string equipNum { get; set; }
-        public string MaterialCode { get; set; }
-        public string mesUserName { get; set; }
-        public string AlarmCurrencyMesUrl { get; set; }
-        public string StatusMesUrl { get; set; }
+        public string siteCode, lineCode, equipNum, MaterialCode, mesUserName, AlarmCurrencyMesUrl, StatusMesUrl;
     }
 }

@@ -7,15 +7,8 @@ namespace CyleRa.MES.Models
     /// </summary>
     public class UploadAlarmParam
     {
-        public string siteCode { get; set; }
-        public string lineCode { get; set; }
-        public string equipNum { get; set; }
-        public string materialCode { get; set; }
-        public string userName { get; set; }
-        public string recordDate { get; set; }
-        public string guid { get; set; }
-        public string seatId { get; set; }
-        public List<AlarmLineListItem> alarmLineList { get; set; }
+        public string siteCode, lineCode, equipNum, materialCode, userName, recordDate, guid, seatId;
+        public List<AlarmLineListItem> alarmLineList;
     }
 
     /// <summary>
@@ -23,11 +16,7 @@ namespace CyleRa.MES.Models
     /// </summary>
     public class AlarmLineListItem
     {
-        public string alarmEndTime { get; set; }
-        public string alarmType { get; set; }
-        public string alarmName { get; set; }
-        public string alarmStartTime { get; set; }
-        public string faultCode { get; set; }
+        public string alarmEndTime, alarmType, alarmName, alarmStartTime, faultCode;
     }
 
     /// <summary>
@@ -35,16 +24,8 @@ namespace CyleRa.MES.Models
     /// </summary>
     public class EqpStatusParam
     {
-        public string siteCode { get; set; }
-        public string lineCode { get; set; }
-        public string equipNum { get; set; }
-        public string userName { get; set; }
-        public string seatId { get; set; }
-        public string recordDate { get; set; }
-        public string statusCode { get; set; }
-        public string uploadTime { get; set; }
-        public string guid { get; set; }
-        public List<FaultCodeList> faultCodeList { get; set; }
+        public string siteCode, lineCode, equipNum, userName, seatId, recordDate, statusCode, uploadTime, guid;
+        public List<FaultCodeList> faultCodeList;
     }
 
     /// <summary>
@@ -52,6 +33,6 @@ namespace CyleRa.MES.Models
     /// </summary>
     public class FaultCodeList
     {
-        public string faultCode { get; set; }
+        public string faultCode;
     }
 }
