@@ -16,12 +16,9 @@ namespace CyleRa.Tests
 {
     public class MESDataCombinTests
     {
-        string path;
-        JObject body;
+        string path, body;
 
-        /// <summary>
-        /// 指向本机空闲端口
-        /// </summary>
+        // 两个MES地址指向本机空闲端口
         static string UseFreeUrl()
         {
             var tcp = new TcpListener(IPAddress.Loopback, 0);
@@ -33,10 +30,8 @@ namespace CyleRa.Tests
             return url;
         }
 
-        /// <summary>
-        /// 模拟MES应答一次
-        /// </summary>
-        string Serve(Func<string> call)
+        // 模拟MES应答一次
+        JObject Serve(Func<string> call)
         {
             using var listener = new HttpListener();
             listener.Prefixes.Add(UseFreeUrl());
@@ -45,12 +40,12 @@ namespace CyleRa.Tests
             {
                 var ctx = listener.GetContext();
                 path = ctx.Request.Url.AbsolutePath;
-                body = JObject.Parse(new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
                 ctx.Response.Close(Encoding.UTF8.GetBytes("ok"), false);
             });
-            string res = call();
+            Assert.Equal("ok", call());
             server.Wait();
-            return res;
+            return JObject.Parse(body);
         }
 
         [Fact]
@@ -58,33 +53,32 @@ namespace CyleRa.Tests
         {
             CommonMethods.strMesLogspath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             CommonMethods.mesConfig.equipNum = "EQ01";
-            var alarm = new AlarmData { AlarmGuid = "g1", AlarmCode = "E100", AlarmContent = "急停", EndTime = new DateTime(2026, 1, 2, 3, 4, 5) };
+            var alarm = new AlarmData { AlarmGuid = "g1", AlarmCode = "E100", AlarmContent = "急停", EndTime = new DateTime(2026, 1, 2) };
 
-            Assert.Equal("ok", Serve(() => MESDataCombin.EquAlarm(alarm, 1)));
-            var line = body["alarmLineList"][0];
+            var req = Serve(() => MESDataCombin.EquAlarm(alarm, 1));
+            var line = req["alarmLineList"][0];
             Assert.Equal("/alarm", path);
-            Assert.Equal("g1", (string)body["guid"]);
-            Assert.Equal("EQ01", (string)body["equipNum"]);
+            Assert.Equal("g1", (string)req["guid"]);
+            Assert.Equal("EQ01", (string)req["equipNum"]);
             Assert.Equal("急停", (string)line["alarmName"]);
             Assert.Equal("E100", (string)line["faultCode"]);
             Assert.Equal("", (string)line["alarmEndTime"]);
-            string log = Path.Combine(CommonMethods.strMesLogspath, DateTime.Now.ToString("yyyyMMdd"), "设备报警", DateTime.Now.ToString("HH") + ".txt");
-            Assert.Contains(body.ToString(Newtonsoft.Json.Formatting.None), File.ReadAllText(log));
+            var now = DateTime.Now;
+            Assert.Contains(body, File.ReadAllText(Path.Combine(CommonMethods.strMesLogspath, now.ToString("yyyyMMdd"), "设备报警", now.ToString("HH") + ".txt")));
 
-            Serve(() => MESDataCombin.EquAlarm(alarm, 2));
-            Assert.Equal(alarm.EndTime.ToString(), (string)body["alarmLineList"][0]["alarmEndTime"]);
+            req = Serve(() => MESDataCombin.EquAlarm(alarm, 2));
+            Assert.Equal(alarm.EndTime.ToString(), (string)req["alarmLineList"][0]["alarmEndTime"]);
         }
 
         [Fact]
         public void EqpStatusParamPostsStatus()
         {
-            var codes = new List<FaultCodeList> { new FaultCodeList { faultCode = "F1" } };
-            Assert.Equal("ok", Serve(() => MESDataCombin.EqpStatusParam("2", "2026/12/11 08:00:00", "g2", codes)));
+            var req = Serve(() => MESDataCombin.EqpStatusParam("2", "2026/12/11 08:00:00", "g2", new List<FaultCodeList> { new FaultCodeList { faultCode = "F1" } }));
             Assert.Equal("/status", path);
-            Assert.Equal("2", (string)body["statusCode"]);
-            Assert.Equal("2026/12/11 08:00:00", (string)body["recordDate"]);
-            Assert.Equal("g2", (string)body["guid"]);
-            Assert.Equal("F1", (string)body["faultCodeList"][0]["faultCode"]);
+            Assert.Equal("2", (string)req["statusCode"]);
+            Assert.Equal("2026/12/11 08:00:00", (string)req["recordDate"]);
+            Assert.Equal("g2", (string)req["guid"]);
+            Assert.Equal("F1", (string)req["faultCodeList"][0]["faultCode"]);
         }
 
         [Fact]
