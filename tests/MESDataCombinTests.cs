@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading.Tasks;
 using CyleRa.ControlCenters;
 using CyleRa.Helper;
@@ -41,7 +40,7 @@ namespace CyleRa.Tests
                 var ctx = listener.GetContext();
                 path = ctx.Request.Url.AbsolutePath;
                 body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                ctx.Response.Close(Encoding.UTF8.GetBytes("ok"), false);
+                ctx.Response.Close("ok"u8.ToArray(), false);
             });
             Assert.Equal("ok", call());
             server.Wait();
